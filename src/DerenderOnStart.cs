@@ -1,0 +1,8 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DerenderOnStart : MonoBehaviour
+{
+	public void Main () {}
+}

@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class GuiTest : MonoBehaviour
+{
+	public string lString;
+	public int score;
+	public string scoreString;
+	public string sString;
+	public float multiplier;
+	public string multiplierString;
+	public string mString;
+	public int cubes;
+	public string cubesString;
+	public string cString;
+
+	
+	public void OnGUI ()
+		{
+			GUI.Box (new Rect (10, 10, 140, 120), lString);
+			GUI.Box (new Rect (20, 40, 120, 25), sString);
+			GUI.Box (new Rect (20, 70, 120, 25), mString);
+			GUI.Box (new Rect (20, 100, 120, 25), cString);
+		}
+		
+
+	public void Update ()
+	{
+		// Refreshed every frame from ScoreKeeper; the int cast drops any fraction.
+		score = (int) ScoreKeeper.score;
+		scoreString = score.ToString ();
+		sString = RuntimeServices.op_Addition ("Score: ", scoreString);
+		multiplier = ScoreKeeper.multiplier;
+		multiplierString = multiplier.ToString ();
+		mString = RuntimeServices.op_Addition ("Multiplier: ", multiplierString);
+		cubes = ScoreKeeper.cubesCollected;
+		cubesString = cubes.ToString ();
+		// Points are shown against a fixed total of 2, such as "Points: 1/2".
+		cString = RuntimeServices.op_Addition (RuntimeServices.op_Addition ("Points: ", cubesString), "/2");
+		OnGUI ();
+	}
+
+
+	public void Main () {}
+}

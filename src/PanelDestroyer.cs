@@ -1,0 +1,25 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PanelDestroyer : MonoBehaviour
+{
+	public bool destroyed;
+	
+	public virtual void Update () 
+	{
+		if(destroyed){
+			Destroy(this.gameObject);
+		}
+	}
+	
+	/// <summary>
+	/// Removes a touching Panel, then removes itself on its next Update.
+	/// </summary>
+	public virtual void OnCollisionStay(Collision collider)
+    {
+		if (collider.gameObject.tag == "Panel"){
+			Destroy(collider.gameObject);
+			destroyed = true;
+		}
+	}
+}

@@ -4,5 +4,12 @@ using UnityEngine;
 [Serializable]
 public class DerenderOnStart : MonoBehaviour
 {
+	// Hides this object until MenuScript shows it.
+	public void Start ()
+	{
+		renderer.enabled = false;
+	}
+
+
 	public void Main () {}
 }

@@ -16,7 +16,7 @@ public class MenuScript : MonoBehaviour
 		}
 		
 		// Once either flag is set, the other can no longer be set. A later Return then loads level
-		// 2 after Return, or level 1 after Escape.
+		// 2 after Return (a new press), or level 1 after Escape.
 		if(Input.GetKey(KeyCode.Return) && !run && !face)
 		{
 			face = true;
@@ -25,7 +25,7 @@ public class MenuScript : MonoBehaviour
 		{
 			Destroy(guitexts);
 			controls.renderer.enabled = true;
-			if(Input.GetKey(KeyCode.Return))
+			if(Input.GetKeyDown(KeyCode.Return))
 			{
 				Application.LoadLevel(2);
 			}

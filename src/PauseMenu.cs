@@ -8,13 +8,13 @@ public class PauseMenu : MonoBehaviour
 	
     public virtual void Update () 
     {
-		// GetKey is true on every frame the key is held, so a held Escape flips paused each frame.
-		if(!paused && Input.GetKey(KeyCode.Escape))
+		// GetKeyDown is true only in the frame the key goes down, so one press flips paused once.
+		if(!paused && Input.GetKeyDown(KeyCode.Escape))
 		{
 			paused = true;
 			Time.timeScale = 0;
 		}
-		else if(paused && Input.GetKey(KeyCode.Escape))
+		else if(paused && Input.GetKeyDown(KeyCode.Escape))
 		{
 			paused = false;
 			Time.timeScale = 1;

@@ -26,6 +26,7 @@ public class RoomGenerator : MonoBehaviour
 	{
 		int roomCount;
 		int retryCount = 0;
+		int kept = 0;
 		int enter;
 		int exit;
 		int speed;
@@ -288,7 +289,7 @@ public class RoomGenerator : MonoBehaviour
 				if(col.gameObject.tag == "Room")
 				{
 					// Every Room hit discards the attempt, restores the previous room and adds one
-					// to roomCount. So i counts attempts, failed ones included, not placed rooms.
+					// to roomCount. So i counts attempts, failed ones included; kept counts placed rooms.
 					Destroy(tunnelPrefab.gameObject);
 					Destroy(roomPrefab.gameObject);
 					roomPosX = ((int)(tempRoomPosX));
@@ -307,7 +308,7 @@ public class RoomGenerator : MonoBehaviour
 			if(roomGenCorrect)
 			{
 				// Portal and end cubes go only into an attempt that was kept.
-				if(i == enter)
+				if(kept == enter)
 				{
 					Xrot = Random.Range(0, 360);
 					Yrot = Random.Range(0, 360);
@@ -318,7 +319,7 @@ public class RoomGenerator : MonoBehaviour
 					cubePosZ = Random.Range(Zmin, Zmax);
 					GameObject cubepre = Instantiate(enterCube, new Vector3(cubePosX, cubePosY, cubePosZ), Quaternion.Euler(Xrot,Yrot,Zrot)) as GameObject;
 				}
-				if(i == exit)
+				if(kept == exit)
 				{
 					Xrot = Random.Range(0, 360);
 					Yrot = Random.Range(0, 360);
@@ -343,6 +344,7 @@ public class RoomGenerator : MonoBehaviour
 					cubePosZ = Random.Range(Zmin + 1, Zmax);
 					GameObject cubepre3 = Instantiate(endCube, new Vector3(cubePosX, cubePosY, cubePosZ), Quaternion.Euler(Xrot,Yrot,Zrot)) as GameObject;
 				}
+				kept++;
 			}
 			// Past 25 retries the loop stops yielding and finishes in the current frame.
 			if(retryCount > 25)

@@ -14,6 +14,15 @@ public class PlayTests
 		return new GameObject(tag) { tag = tag }.AddComponent<Collider>();
 	}
 
+	// The trigger loads level when what carries tag enters it, and nothing for anything else.
+	static void LoadsOnEntering (GameObject trigger, string tag, int level)
+	{
+		trigger.SendMessage("OnTriggerEnter", Thing("Cube"));
+		Assert.False(Application.isLoadingLevel);
+		trigger.SendMessage("OnTriggerEnter", Thing(tag));
+		Assert.Equal(level, Application.loadedLevel);
+	}
+
 	static string[] Boxes ()
 	{
 		return GUI.drawn.Where(d => d.kind == "Box").Select(d => d.text).ToArray();
@@ -119,10 +128,7 @@ public class PlayTests
 	{
 		GameObject spikes = new GameObject("Hazard");
 		spikes.AddComponent<KillPlayer>().thisScene = 3;
-		spikes.SendMessage("OnTriggerEnter", Thing("Cube"));
-		Assert.False(Application.isLoadingLevel);
-		spikes.SendMessage("OnTriggerEnter", Thing("SpikeCube"));
-		Assert.Equal(3, Application.loadedLevel);
+		LoadsOnEntering(spikes, "SpikeCube", 3);
 
 		Engine.Reset();
 		GameObject floor = new GameObject("Floor");
@@ -138,8 +144,7 @@ public class PlayTests
 		Time.timeScale = 0;
 		Engine.Step();
 		Assert.Equal(0.25f, floor.transform.position.y, 4);
-		floor.SendMessage("OnTriggerEnter", Thing("Player"));
-		Assert.Equal(4, Application.loadedLevel);
+		LoadsOnEntering(floor, "Player", 4);
 	}
 
 	[Fact]
@@ -147,10 +152,7 @@ public class PlayTests
 	{
 		GameObject gate = new GameObject("Gate");
 		gate.AddComponent<GenerateNewScene>().scene = 5;
-		gate.SendMessage("OnTriggerEnter", Thing("Cube"));
-		Assert.False(Application.isLoadingLevel);
-		gate.SendMessage("OnTriggerEnter", Thing("Player"));
-		Assert.Equal(5, Application.loadedLevel);
+		LoadsOnEntering(gate, "Player", 5);
 	}
 
 	[Fact]

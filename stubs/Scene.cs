@@ -176,20 +176,14 @@ namespace UnityEngine
 				}
 			List<Component> frame = Live();
 			if (Time.timeScale != 0)
-				foreach (Component c in frame)
-					if (c)
-						Send(c, "FixedUpdate");
-			foreach (Component c in frame)
-				if (c)
-					Send(c, "Update");
+				SendAll(frame, "FixedUpdate");
+			SendAll(frame, "Update");
 			foreach (var co in coroutines.ToList())
 				if (co.frame < Time.frameCount && (!co.owner || !co.routine.MoveNext()))
 					coroutines.Remove(co);
 			GUI.drawn.Clear();
 			GUI.inPass = true;
-			foreach (Component c in frame)
-				if (c)
-					Send(c, "OnGUI");
+			SendAll(frame, "OnGUI");
 			GUI.inPass = false;
 			GUI.clicked = null;
 			Input.EndFrame();
@@ -219,6 +213,14 @@ namespace UnityEngine
 		internal static List<Component> Live ()
 		{
 			return scene.SelectMany(g => g.components).Where(c => c).ToList();
+		}
+
+		// Skips what an earlier call in the same pass destroyed.
+		static void SendAll (List<Component> components, string method)
+		{
+			foreach (Component c in components)
+				if (c)
+					Send(c, method);
 		}
 
 		internal static void Send (Component c, string method, params object[] args)

@@ -15,7 +15,6 @@ public class EndGui : MonoBehaviour
 
 	public void Update ()
 	{
-		OnGUI();
 	}
 
 

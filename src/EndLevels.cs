@@ -41,7 +41,6 @@ public class EndLevels : MonoBehaviour
 		cubesString = cubes.ToString ();
 		// The total is fixed at 2, so one point shows as "Points: 1/2".
 		cString = RuntimeServices.op_Addition (RuntimeServices.op_Addition ("Points: ", cubesString), "/2");
-		OnGUI ();
 	}
 
 

@@ -40,7 +40,6 @@ public class GuiTest : MonoBehaviour
 		cubesString = cubes.ToString ();
 		// Points are shown against a fixed total of 2, such as "Points: 1/2".
 		cString = RuntimeServices.op_Addition (RuntimeServices.op_Addition ("Points: ", cubesString), "/2");
-		OnGUI ();
 	}
 
 

@@ -37,6 +37,5 @@ public class RandomGui : MonoBehaviour
 		cubes 		        = ((int)(ScoreKeeperRandom.cubesCollected));
 		cubesString         = (cubes.ToString());
 		cString		        = "Points: " + cubesString;
-		OnGUI();
 	}
 }

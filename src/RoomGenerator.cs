@@ -288,7 +288,7 @@ public class RoomGenerator : MonoBehaviour
 				if(col)
 				if(col.gameObject.tag == "Room")
 				{
-					// Every Room hit discards the attempt, restores the previous room and adds one
+					// The first Room hit discards the attempt, restores the previous room and adds one
 					// to roomCount. So i counts attempts, failed ones included; kept counts placed rooms.
 					Destroy(tunnelPrefab.gameObject);
 					Destroy(roomPrefab.gameObject);
@@ -302,6 +302,7 @@ public class RoomGenerator : MonoBehaviour
 					Debug.Log("retrying room spawn");	
 					retryCount++;
 					roomGenCorrect = false;
+					break;
 				}
 			}
 			
@@ -352,12 +353,15 @@ public class RoomGenerator : MonoBehaviour
 			else
             	yield return null;
         }
+		// A level that took more than 25 retries is loaded again.
+		if(loaded == false)
+			Application.LoadLevel(1);
     }
 
     public virtual void Start ()
     {
-		// StartCoroutine returns at the first yield, so loaded is read after the first attempt
-		// only.
+		// StartCoroutine returns at the first yield, so here loaded is read after the first attempt
+		// only; GenerateRooms reads it again when it ends.
 		StartCoroutine(  this.GenerateRooms(this.room, this.tunnelX, this.tunnelZ, this.portalEnter, this.portalExit, this.endCube) );
 	
 		if(loaded == false)

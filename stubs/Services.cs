@@ -86,12 +86,13 @@ namespace UnityEngine
 
 		public static bool Button (Rect position, string text) { return Draw("Button", position, text) && text == clicked; }
 
-		// Outside the OnGUI pass nothing is drawn, as Unity refuses it.
+		// Outside the OnGUI pass Unity refuses to draw and throws.
 		static bool Draw (string kind, Rect position, string text)
 		{
-			if (inPass)
-				drawn.Add((kind, text, position));
-			return inPass;
+			if (!inPass)
+				throw new ArgumentException("GUI functions can only be called from inside OnGUI");
+			drawn.Add((kind, text, position));
+			return true;
 		}
 	}
 

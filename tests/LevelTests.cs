@@ -35,7 +35,7 @@ public class LevelTests
 
 	static GameObject[] Tagged (string tag) { return GameObject.FindGameObjectsWithTag(tag); }
 
-	static GameObject[] GenerateRooms (int seed, GameObject blocker)
+	static void Generate (int seed)
 	{
 		Random.seed = seed;
 		RoomGenerator generator = new GameObject("Level").AddComponent<RoomGenerator>();
@@ -47,7 +47,12 @@ public class LevelTests
 		generator.endCube = Prefab("End");
 		for (int i = 0; i < 60; i++)
 			Engine.Step();
-		GameObject[] rooms = Tagged("Room").Where(r => r != blocker).ToArray();
+	}
+
+	static GameObject[] GenerateRooms (int seed, params GameObject[] blockers)
+	{
+		Generate(seed);
+		GameObject[] rooms = Tagged("Room").Except(blockers).ToArray();
 		Assert.Equal(rooms.Length, Tagged("Tunnel").Length + 1);
 		Assert.InRange(Tagged("Tunnel").Length, 3, 5);
 		foreach (string tag in new[] { "Enter", "Exit", "End" })
@@ -58,12 +63,22 @@ public class LevelTests
 	[Fact]
 	public void RandomRoomsRetryAnAttemptThatMeetsARoom ()
 	{
-		Assert.True(Inside(new Vector3(0, 0, 0), Assert.Single(GenerateRooms(1, null), r => r.transform.localScale.x == 5)));
+		Assert.True(Inside(new Vector3(0, 0, 0), Assert.Single(GenerateRooms(1), r => r.transform.localScale.x == 5)));
 
+		// Two Rooms met at once discard one attempt.
 		Engine.Reset();
 		GameObject blocker = Box("Room", 9, 0, 0, 8);
-		foreach (GameObject room in GenerateRooms(11, blocker))
+		foreach (GameObject room in GenerateRooms(11, blocker, Box("Room", 9, 0, 0, 8)))
 			Assert.False(Inside(room.transform.position, blocker));
+
+		// Past 25 retries the level is loaded again.
+		Engine.Reset();
+		Box("Room", -20, 0, 0, 30);
+		Box("Room", 0, 0, 20, 30);
+		Box("Room", 0, 0, -20, 30);
+		Generate(1);
+		Assert.True(Application.isLoadingLevel);
+		Assert.Equal(1, Application.loadedLevel);
 	}
 
 	[Fact]

@@ -27,13 +27,13 @@ public class CharacterMotor : MonoBehaviour
 	public void Update ()
 	{
 		float verticalSpeed = velocity.y;
-			// SpeedCube sets speedModifier to 2 while boosted, 1 otherwise.
-			velocity = inputMoveDirection * speed * SpeedCube.speedModifier;
-			if (controller.isGrounded)
-				verticalSpeed = inputJump ? jumpSpeed : 0;
-			else
-				verticalSpeed -= gravity * Time.deltaTime;
-			velocity.y = verticalSpeed;
-			controller.Move(velocity * Time.deltaTime);
+		// SpeedCube sets speedModifier to 2 while boosted, 1 otherwise.
+		velocity = inputMoveDirection * speed * SpeedCube.speedModifier;
+		if (controller.isGrounded)
+			verticalSpeed = inputJump ? jumpSpeed : 0;
+		else
+			verticalSpeed -= gravity * Time.deltaTime;
+		velocity.y = verticalSpeed;
+		controller.Move(velocity * Time.deltaTime);
 	}
 }

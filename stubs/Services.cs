@@ -84,15 +84,18 @@ namespace UnityEngine
 
 		public static void Box (Rect position, string text) { Draw("Box", position, text); }
 
-		public static bool Button (Rect position, string text) { return Draw("Button", position, text) && text == clicked; }
+		public static bool Button (Rect position, string text)
+		{
+			Draw("Button", position, text);
+			return text == clicked;
+		}
 
 		// Outside the OnGUI pass Unity refuses to draw and throws.
-		static bool Draw (string kind, Rect position, string text)
+		static void Draw (string kind, Rect position, string text)
 		{
 			if (!inPass)
 				throw new ArgumentException("GUI functions can only be called from inside OnGUI");
 			drawn.Add((kind, text, position));
-			return true;
 		}
 	}
 

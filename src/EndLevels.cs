@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 
-using Boo.Lang.Runtime;
-
 [Serializable]
 public class EndLevels : MonoBehaviour
 {
@@ -33,14 +31,14 @@ public class EndLevels : MonoBehaviour
 		// Rebuilt every frame from ScoreKeeper; the int cast drops any fraction.
 		score = (int) ScoreKeeper.score;
 		scoreString = score.ToString ();
-		sString = RuntimeServices.op_Addition ("Score: ", scoreString);
+		sString = "Score: " + scoreString;
 		multiplier = ScoreKeeper.multiplier;
 		multiplierString = multiplier.ToString ();
-		mString = RuntimeServices.op_Addition ("Multiplier: ", multiplierString);
+		mString = "Multiplier: " + multiplierString;
 		cubes = ScoreKeeper.cubesCollected;
 		cubesString = cubes.ToString ();
 		// The total is fixed at 2, so one point shows as "Points: 1/2".
-		cString = RuntimeServices.op_Addition (RuntimeServices.op_Addition ("Points: ", cubesString), "/2");
+		cString = "Points: " + cubesString + "/2";
 	}
 
 

@@ -34,7 +34,7 @@ public class FloorController : MonoBehaviour
 			Mesh m = ((MeshFilter) transform.GetComponent(typeof(MeshFilter))).mesh;
 			UnityEngine.Vector2[] UV = m.uv;
 			 
-			for(int i = 0; i < UnityScript.Lang.Extensions.get_length(UV); i++)
+			for(int i = 0; i < UV.Length; i++)
 				{
 					ref UnityEngine.Vector2 tmp = ref UV[i];
 					// Shifts along U only; at 0.1 speed and a 0.02 step that is 0.002 per step.

@@ -49,20 +49,18 @@ public class CubeGenerator : MonoBehaviour
 			zPos = UnityEngine.Random.Range (minZ, maxZ);
 			// The float overload includes both ends, so each axis scales from a quarter to full
 			// size.
-			xScale = UnityEngine.Random.Range ((float) 0.25, (float) 1);
-			yScale = UnityEngine.Random.Range ((float) 0.25, (float) 1);
-			zScale = UnityEngine.Random.Range ((float) 0.25, (float) 1);
+			xScale = UnityEngine.Random.Range (0.25f, 1f);
+			yScale = UnityEngine.Random.Range (0.25f, 1f);
+			zScale = UnityEngine.Random.Range (0.25f, 1f);
 			// These are int arguments, so the max is excluded and angles are whole degrees from 0
 			// to 359.
 			xRot = UnityEngine.Random.Range (0, 360);
 			yRot = UnityEngine.Random.Range (0, 360);
 			zRot = UnityEngine.Random.Range (0, 360);
-			GameObject go = null;
-			go = (UnityEngine.GameObject) UnityEngine.Object.Instantiate (cube, new UnityEngine.Vector3 (xPos, yPos, zPos), UnityEngine.Quaternion.Euler (xRot, yRot, zRot));
+			GameObject go = (GameObject) Instantiate (cube, new Vector3 (xPos, yPos, zPos), Quaternion.Euler (xRot, yRot, zRot));
 			// Applied after spawning, so it replaces the prefab's own scale.
-			go.transform.localScale = new UnityEngine.Vector3 (xScale, yScale, zScale);
+			go.transform.localScale = new Vector3 (xScale, yScale, zScale);
 		}
-		i=0;
 	}
 
 

@@ -10,18 +10,16 @@ public class FloorController : MonoBehaviour
 	public void FixedUpdate ()
 	{
 		SwapUVs();
-		UnityEngine.Vector3 position = transform.position;
-		float y;
+		Vector3 position = transform.position;
 		// Fixed rise per physics step, not scaled by time: 50 steps a second gives 0.25 units.
-		position.y = y = transform.position.y + 0.005f;
-		UnityEngine.Vector3 vector2;
-		transform.position = vector2 = position;
+		position.y = transform.position.y + 0.005f;
+		transform.position = position;
 	}
 
 
-	public void OnTriggerEnter ( Collider Collision )
+	public void OnTriggerEnter ( Collider collider )
 	{
-		if (Collision.gameObject.tag == "Player")
+		if (collider.gameObject.tag == "Player")
 			{
 				// Reloads this scene, sending the player back to its start.
 				Application.LoadLevel(thisScene);
@@ -31,17 +29,16 @@ public class FloorController : MonoBehaviour
 
 	public void SwapUVs ()
 		{
-			Mesh m = ((MeshFilter) transform.GetComponent(typeof(MeshFilter))).mesh;
-			UnityEngine.Vector2[] UV = m.uv;
+			Mesh mesh = ((MeshFilter) transform.GetComponent(typeof(MeshFilter))).mesh;
+			Vector2[] uvs = mesh.uv;
 			 
-			for(int i = 0; i < UV.Length; i++)
+			for(int i = 0; i < uvs.Length; i++)
 				{
-					ref UnityEngine.Vector2 tmp = ref UV[i];
 					// Shifts along U only; at 0.1 speed and a 0.02 step that is 0.002 per step.
-					tmp = UV[i] + new UnityEngine.Vector2(scrollSpeed * Time.deltaTime, 0);
+					uvs[i] = uvs[i] + new Vector2(scrollSpeed * Time.deltaTime, 0);
 				}
 				
-			m.uv = UV;
+			mesh.uv = uvs;
 		}
 
 

@@ -35,10 +35,6 @@ public class InternalCubeGenerator : MonoBehaviour
         int 			i 			= 0;
         int 			j 			= 0;
         
-        GameObject 	dPrefab = null;
-        GameObject 	sPrefab = null;
-        GameObject 	pPrefab = null;
-        
         // Each centre stays half a unit inside this object's faces, assuming the object is
         // unrotated. For example, x = 0 with scale 10 gives a range of -4.5 to 4.5.
         float 			minX 	= this.transform.position.x - this.transform.localScale.x / 2 + 0.5f;
@@ -69,7 +65,7 @@ public class InternalCubeGenerator : MonoBehaviour
             Yrot 		= Random.Range(0, 360);
             Zrot 		= Random.Range(0, 360);
 
-            dPrefab	= Instantiate(dCube, new Vector3(rndX, rndY, rndZ), Quaternion.Euler(Xrot, Yrot, Zrot)) as GameObject;
+            Instantiate(dCube, new Vector3(rndX, rndY, rndZ), Quaternion.Euler(Xrot, Yrot, Zrot));
         }
         
         for ( ; j < sCount; j++ )
@@ -82,7 +78,7 @@ public class InternalCubeGenerator : MonoBehaviour
             Yrot 		= Random.Range(0, 360);
             Zrot 		= Random.Range(0, 360);
             
-            sPrefab 	= Instantiate(sCube, new Vector3(rndX, rndY, rndZ), Quaternion.Euler(Xrot, Yrot, Zrot)) as GameObject;
+            Instantiate(sCube, new Vector3(rndX, rndY, rndZ), Quaternion.Euler(Xrot, Yrot, Zrot));
         }
         
         rndX 			= Random.Range(minX, maxX);
@@ -93,7 +89,7 @@ public class InternalCubeGenerator : MonoBehaviour
         Yrot 			= Random.Range(0, 360);
         Zrot 			= Random.Range(0, 360);
         
-        pPrefab 	= Instantiate(pCube, new Vector3(rndX, rndY, rndZ), Quaternion.Euler(Xrot, Yrot, Zrot)) as GameObject;
+        Instantiate(pCube, new Vector3(rndX, rndY, rndZ), Quaternion.Euler(Xrot, Yrot, Zrot));
     }
     
     public virtual void Start () 

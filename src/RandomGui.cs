@@ -26,16 +26,16 @@ public class RandomGui : MonoBehaviour
 	
 	public virtual void Update () 
 	{
-		// Copies the static ScoreKeeperRandom totals into display strings every frame. Score and
-		// cubes are truncated to int.
-		score		        = ((int)(ScoreKeeperRandom.score));
-		scoreString         = (score.ToString());
+		// Copies the static ScoreKeeperRandom totals into display strings every frame. The score is
+		// truncated to int.
+		score		        = (int) ScoreKeeperRandom.score;
+		scoreString         = score.ToString();
 		sString		        = "Score: " + scoreString;
-		multiplier	        = ((float)(ScoreKeeperRandom.multiplier));
-		multiplierString    = (multiplier.ToString());
+		multiplier	        = ScoreKeeperRandom.multiplier;
+		multiplierString    = multiplier.ToString();
 		mString		        = "Multiplier: " + multiplierString;
-		cubes 		        = ((int)(ScoreKeeperRandom.cubesCollected));
-		cubesString         = (cubes.ToString());
+		cubes 		        = ScoreKeeperRandom.cubesCollected;
+		cubesString         = cubes.ToString();
 		cString		        = "Points: " + cubesString;
 	}
 }

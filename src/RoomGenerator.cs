@@ -29,7 +29,6 @@ public class RoomGenerator : MonoBehaviour
 		int kept = 0;
 		int enter;
 		int exit;
-		int speed;
 		
 		float Xrot;
 		float Yrot;
@@ -54,12 +53,12 @@ public class RoomGenerator : MonoBehaviour
 		int roomPosY		= 0;
 		int roomPosZ		= 0;
 
-		System.Object tempRoomPosX;
-		System.Object tempRoomPosY;
-		System.Object tempRoomPosZ;
-		System.Object tempRoomScaleX;
-		System.Object tempRoomScaleY;
-		System.Object tempRoomScaleZ;
+		int tempRoomPosX;
+		int tempRoomPosY;
+		int tempRoomPosZ;
+		int tempRoomScaleX;
+		int tempRoomScaleY;
+		int tempRoomScaleZ;
 		
 		int square;
 		
@@ -90,7 +89,7 @@ public class RoomGenerator : MonoBehaviour
         {
 			bool roomGenCorrect = true;
 			
-			// Boxed copies of the current room let a rejected attempt restore it.
+			// Copies of the current room let a rejected attempt restore it.
 			tempRoomPosX = roomPosX;
 			tempRoomPosY = roomPosY;
 			tempRoomPosZ = roomPosZ;
@@ -292,12 +291,12 @@ public class RoomGenerator : MonoBehaviour
 					// to roomCount. So i counts attempts, failed ones included; kept counts placed rooms.
 					Destroy(tunnelPrefab.gameObject);
 					Destroy(roomPrefab.gameObject);
-					roomPosX = ((int)(tempRoomPosX));
-                    roomPosY = ((int)(tempRoomPosY));
-                    roomPosZ = ((int)(tempRoomPosZ));
-					roomScaleX = ((int)(tempRoomScaleX));
-                    roomScaleY = ((int)(tempRoomScaleY));
-                    roomScaleZ = ((int)(tempRoomScaleZ));
+					roomPosX = tempRoomPosX;
+                    roomPosY = tempRoomPosY;
+                    roomPosZ = tempRoomPosZ;
+					roomScaleX = tempRoomScaleX;
+                    roomScaleY = tempRoomScaleY;
+                    roomScaleZ = tempRoomScaleZ;
 					roomCount++;
 					Debug.Log("retrying room spawn");	
 					retryCount++;
@@ -318,7 +317,7 @@ public class RoomGenerator : MonoBehaviour
 					cubePosX = Random.Range(Xmin, Xmax);
 					cubePosY = Random.Range(Ymin, Ymax);
 					cubePosZ = Random.Range(Zmin, Zmax);
-					GameObject cubepre = Instantiate(enterCube, new Vector3(cubePosX, cubePosY, cubePosZ), Quaternion.Euler(Xrot,Yrot,Zrot)) as GameObject;
+					Instantiate(enterCube, new Vector3(cubePosX, cubePosY, cubePosZ), Quaternion.Euler(Xrot,Yrot,Zrot));
 				}
 				if(kept == exit)
 				{
@@ -329,7 +328,7 @@ public class RoomGenerator : MonoBehaviour
 					cubePosX = Random.Range(Xmin, Xmax);
 					cubePosY = Random.Range(Ymin, Ymax);
 					cubePosZ = Random.Range(Zmin, Zmax);
-					GameObject cubepre1 = Instantiate(exitCube, new Vector3(cubePosX, cubePosY, cubePosZ), Quaternion.Euler(Xrot,Yrot,Zrot)) as GameObject;
+					Instantiate(exitCube, new Vector3(cubePosX, cubePosY, cubePosZ), Quaternion.Euler(Xrot,Yrot,Zrot));
 				}
 				// roomCount grows with retries, so the end cube lands on the final attempt.
 				if(i == roomCount - 1)
@@ -343,7 +342,7 @@ public class RoomGenerator : MonoBehaviour
 					cubePosX = Random.Range(Xmin + 1, Xmax);
 					cubePosY = Random.Range(Ymin + 1, Ymin + roomScaleY / 2);
 					cubePosZ = Random.Range(Zmin + 1, Zmax);
-					GameObject cubepre3 = Instantiate(endCube, new Vector3(cubePosX, cubePosY, cubePosZ), Quaternion.Euler(Xrot,Yrot,Zrot)) as GameObject;
+					Instantiate(endCube, new Vector3(cubePosX, cubePosY, cubePosZ), Quaternion.Euler(Xrot,Yrot,Zrot));
 				}
 				kept++;
 			}

@@ -15,10 +15,10 @@ public class PanelDestroyer : MonoBehaviour
 	/// <summary>
 	/// Removes a touching Panel, then removes itself on its next Update.
 	/// </summary>
-	public virtual void OnCollisionStay(Collision collider)
+	public virtual void OnCollisionStay(Collision collision)
     {
-		if (collider.gameObject.tag == "Panel"){
-			Destroy(collider.gameObject);
+		if (collision.gameObject.tag == "Panel"){
+			Destroy(collision.gameObject);
 			destroyed = true;
 		}
 	}

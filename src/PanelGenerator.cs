@@ -24,19 +24,19 @@ public class PanelGenerator : MonoBehaviour
         float 		roomPosY 	= room.transform.position.y - roomScaleY / 2;
         float 		roomPosZ 	= room.transform.position.z - roomScaleZ / 2;
 
-		int height;
+		int distanceZ;
         int distanceX;
 
         GameObject panelPrefabTmp;
 
-        for (height = 0; height <= roomScaleZ - 1; height += length)
+        for (distanceZ = 0; distanceZ <= roomScaleZ - 1; distanceZ += length)
         {
             distanceX = 0;
             
             for ( ; distanceX <= roomScaleX - 1; distanceX += length)
             {
                 panelPrefabTmp 	= Instantiate(panelPrefab,
-                                        new Vector3(roomPosX + distanceX, roomPosY, roomPosZ + height),
+                                        new Vector3(roomPosX + distanceX, roomPosY, roomPosZ + distanceZ),
                                         Quaternion.identity) as GameObject;
                 // Fill stretches each panel to length by length so that neighbouring steps meet.
                 if(fill)							

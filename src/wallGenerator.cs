@@ -18,10 +18,9 @@ public class wallGenerator : MonoBehaviour
     {
         for (int y = 0; y <= yScale - 1; y++)
         {
-            // Despite its name, x walks along Z here, with zScale steps.
-            for (int x = 0; x <= zScale - 1; x++)
+            for (int z = 0; z <= zScale - 1; z++)
             {
-                GameObject wall = (GameObject)Object.Instantiate(wallPrefab, new Vector3(xOrigin - 0.5f, yOrigin + y, zOrigin + x), Quaternion.identity);
+                GameObject wall = (GameObject)Object.Instantiate(wallPrefab, new Vector3(xOrigin - 0.5f, yOrigin + y, zOrigin + z), Quaternion.identity);
                 // Brightness in [0.1, 1] keeps each panel visibly tinted rather than black.
                 float pick = UnityEngine.Random.Range(0.1f, 1);
                 Color colour;
@@ -54,9 +53,9 @@ public class wallGenerator : MonoBehaviour
         xOrigin = xOrigin + xScale;
         for (int y = 0; y <= yScale - 1; y++)
         {
-            for (int x = 0; x <= zScale - 1; x++)
+            for (int z = 0; z <= zScale - 1; z++)
             {
-                GameObject wall = (GameObject)Object.Instantiate(wallPrefab, new Vector3(xOrigin - 0.5f, yOrigin + y, zOrigin + x), Quaternion.identity);
+                GameObject wall = (GameObject)Object.Instantiate(wallPrefab, new Vector3(xOrigin - 0.5f, yOrigin + y, zOrigin + z), Quaternion.identity);
                 float pick = UnityEngine.Random.Range(0.1f, 1);
                 Color colour;
                 colour = default(Color);
@@ -180,9 +179,9 @@ public class wallGenerator : MonoBehaviour
         int yScale = (int)room.transform.localScale.y;
         int zScale = (int)room.transform.localScale.z;
         // Integer halving: for a scale of 5 the origin is position minus 2, not 2.5.
-        float xOrigin = room.transform.position.x - (int)(xScale / 2);
-        float yOrigin = room.transform.position.y - (int)(yScale / 2);
-        float zOrigin = room.transform.position.z - (int)(zScale / 2);
+        float xOrigin = room.transform.position.x - xScale / 2;
+        float yOrigin = room.transform.position.y - yScale / 2;
+        float zOrigin = room.transform.position.z - zScale / 2;
         // Integer Range excludes the maximum, giving 1, 2 or 3, one colour family for the whole
         // room.
         colourPicker = UnityEngine.Random.Range(1, 4);

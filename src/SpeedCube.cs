@@ -10,14 +10,9 @@ public class SpeedCube : MonoBehaviour
     /// </summary>
     public int state;
     public int timer;
-    public int timerLimit;
+    public int timerLimit = 150;
     [NonSerialized]
     public static int speedModifier;
-    
-    public SpeedCube()
-    {
-        timerLimit = 150;
-    }
     
     public void OnControllerColliderHit(ControllerColliderHit hit)
     {

@@ -3,12 +3,7 @@ using UnityEngine;
 [Serializable]
 public class StaticController : MonoBehaviour
 {
-    public float scrollSpeed;
-    
-    public StaticController()
-    {
-        scrollSpeed = 0.1f;
-    }
+    public float scrollSpeed = 0.1f;
     
     public void FixedUpdate()
     {

@@ -7,14 +7,14 @@ using UnityEngine;
 public class CharacterMotor : MonoBehaviour
 {
 	// Set each frame by FPSInputController: the move direction in world space, and Jump held.
-	public UnityEngine.Vector3 inputMoveDirection = UnityEngine.Vector3.zero;
+	public Vector3 inputMoveDirection = Vector3.zero;
 	public bool inputJump = false;
 
 	public float speed = 6;
 	public float jumpSpeed = 8;
 	public float gravity = 20;
 
-	UnityEngine.Vector3 velocity;
+	Vector3 velocity;
 	CharacterController controller;
 
 

@@ -13,6 +13,4 @@ public class CubeDestroyer : MonoBehaviour
 			Destroy (this);
 		}
 	}
-
-	public void Main () {}
 }

@@ -74,7 +74,4 @@ public class CubeGenerator : MonoBehaviour
 		// Set only after every requested room has been filled.
 		loaded = true;
 	}
-
-
-	public void Main () {}
 }

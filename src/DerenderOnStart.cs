@@ -9,7 +9,4 @@ public class DerenderOnStart : MonoBehaviour
 	{
 		renderer.enabled = false;
 	}
-
-
-	public void Main () {}
 }

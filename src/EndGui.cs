@@ -11,12 +11,4 @@ public class EndGui : MonoBehaviour
 			// One box at the top-left holding lString.
 			GUI.Box (new Rect (10, 10, 140, 25), lString);
 		}
-
-
-	public void Update ()
-	{
-	}
-
-
-	public void Main () {}
 }

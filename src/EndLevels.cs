@@ -40,7 +40,4 @@ public class EndLevels : MonoBehaviour
 		// The total is fixed at 2, so one point shows as "Points: 1/2".
 		cString = "Points: " + cubesString + "/2";
 	}
-
-
-	public void Main () {}
 }

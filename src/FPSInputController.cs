@@ -18,9 +18,9 @@ public class FPSInputController : MonoBehaviour
 
 	public void Update ()
 	{
-		UnityEngine.Vector3 directionVector = new UnityEngine.Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
+		Vector3 directionVector = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
 			// Skips the divide when there is no input, since a zero vector has zero length.
-			if (directionVector != UnityEngine.Vector3.zero) {
+			if (directionVector != Vector3.zero) {
 				float directionLength = directionVector.magnitude;
 				directionVector = (directionVector / directionLength);
 				// Clamp then square, so diagonal keys stay at length 1 and half stick input gives
@@ -33,7 +33,4 @@ public class FPSInputController : MonoBehaviour
 			motor.inputMoveDirection = transform.rotation * directionVector;
 			motor.inputJump = Input.GetButton("Jump");
 	}
-
-
-	public void Main () {}
 }

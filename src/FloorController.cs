@@ -40,7 +40,4 @@ public class FloorController : MonoBehaviour
 				
 			mesh.uv = uvs;
 		}
-
-
-	public void Main () {}
 }

@@ -32,7 +32,4 @@ public class FootSteps : MonoBehaviour
 		if (!characterController.isGrounded && gameObject.audio.isPlaying)
 			gameObject.audio.Stop();
 	}
-
-
-	public void Main () {}
 }

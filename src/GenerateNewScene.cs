@@ -14,7 +14,4 @@ public class GenerateNewScene : MonoBehaviour
 				Application.LoadLevel(scene);
 			}
 	}
-
-
-	public void Main () {}
 }

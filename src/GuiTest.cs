@@ -39,7 +39,4 @@ public class GuiTest : MonoBehaviour
 		// Points are shown against a fixed total of 2, such as "Points: 1/2".
 		cString = "Points: " + cubesString + "/2";
 	}
-
-
-	public void Main () {}
 }

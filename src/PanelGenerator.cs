@@ -27,7 +27,7 @@ public class PanelGenerator : MonoBehaviour
 		int distanceZ;
         int distanceX;
 
-        GameObject panelPrefabTmp;
+        GameObject panelInstance;
 
         for (distanceZ = 0; distanceZ <= roomScaleZ - 1; distanceZ += length)
         {
@@ -35,12 +35,12 @@ public class PanelGenerator : MonoBehaviour
             
             for ( ; distanceX <= roomScaleX - 1; distanceX += length)
             {
-                panelPrefabTmp 	= Instantiate(panelPrefab,
+                panelInstance 	= Instantiate(panelPrefab,
                                         new Vector3(roomPosX + distanceX, roomPosY, roomPosZ + distanceZ),
                                         Quaternion.identity) as GameObject;
                 // Fill stretches each panel to length by length so that neighbouring steps meet.
                 if(fill)							
-					panelPrefabTmp.transform.localScale = new Vector3(length, 1, length);
+					panelInstance.transform.localScale = new Vector3(length, 1, length);
             }
         }
     }

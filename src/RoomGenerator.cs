@@ -62,7 +62,7 @@ public class RoomGenerator : MonoBehaviour
 		
 		int square;
 		
-		GameObject	roomPrefab = null;
+		GameObject	roomInstance = null;
 		
 		int tunnelScaleY;
 		int tunnelScaleX;
@@ -74,7 +74,7 @@ public class RoomGenerator : MonoBehaviour
 		int tunnelSide;
 		int min;
 		
-		GameObject		tunnelPrefab = null;
+		GameObject		tunnelInstance = null;
 		
 		// roomCount is 3 to 5, and the ranges give 1 <= enter < exit <= roomCount - 1. With 3
 		// rooms both ranges have equal ends, so enter is 1 and exit is 2.
@@ -82,8 +82,8 @@ public class RoomGenerator : MonoBehaviour
 		enter			= Random.Range(1, roomCount - 2);
 		exit			= Random.Range(enter + 1, roomCount - 1);
 		
-		roomPrefab	= Instantiate(room, new Vector3(roomPosX, roomPosY, roomPosZ), Quaternion.identity) as GameObject;
-		roomPrefab.transform.localScale = new Vector3(roomScaleX, roomScaleY, roomScaleZ);
+		roomInstance	= Instantiate(room, new Vector3(roomPosX, roomPosY, roomPosZ), Quaternion.identity) as GameObject;
+		roomInstance.transform.localScale = new Vector3(roomScaleX, roomScaleY, roomScaleZ);
 
         for (int i = 0; i < roomCount; i++)
         {
@@ -124,7 +124,7 @@ public class RoomGenerator : MonoBehaviour
 					// range collapses to 0; for 16 it spans -6 to 5.
 					tunnelPosZ = roomPosZ + Random.Range( (-roomScaleZ / 2 + 1 + tunnelScaleZ / 2), (roomScaleZ / 2 - 1 - tunnelScaleZ / 2) );
 					
-					tunnelPrefab	= Instantiate(tunnelX, new Vector3(tunnelPosX, tunnelPosY, tunnelPosZ), Quaternion.identity) as GameObject;
+					tunnelInstance	= Instantiate(tunnelX, new Vector3(tunnelPosX, tunnelPosY, tunnelPosZ), Quaternion.identity) as GameObject;
 					
 					// New rooms are 6 to 16 tall after an X tunnel.
 					roomScaleY	= Random.Range(6, 17);
@@ -157,7 +157,7 @@ public class RoomGenerator : MonoBehaviour
 							
 					tunnelPosZ = roomPosZ + Random.Range( (-roomScaleZ / 2 + 1 + tunnelScaleZ / 2), (roomScaleZ / 2 - 1 - tunnelScaleZ / 2) );
 					
-					tunnelPrefab	= Instantiate(tunnelX, new Vector3(tunnelPosX, tunnelPosY, tunnelPosZ), Quaternion.identity) as GameObject;
+					tunnelInstance	= Instantiate(tunnelX, new Vector3(tunnelPosX, tunnelPosY, tunnelPosZ), Quaternion.identity) as GameObject;
 					
 					roomScaleY	= Random.Range(6, 17);
 					
@@ -195,7 +195,7 @@ public class RoomGenerator : MonoBehaviour
 							
 					tunnelPosZ = (int)(roomPosZ - roomScaleZ / 2 - tunnelScaleZ / 2 + 0.1f);
 					
-					tunnelPrefab	= Instantiate(tunnelZ, new Vector3(tunnelPosX, tunnelPosY, tunnelPosZ), Quaternion.identity) as GameObject;
+					tunnelInstance	= Instantiate(tunnelZ, new Vector3(tunnelPosX, tunnelPosY, tunnelPosZ), Quaternion.identity) as GameObject;
 					
 					// New rooms are 4 to 16 tall after a Z tunnel.
 					roomScaleY	= Random.Range(4, 17);
@@ -226,7 +226,7 @@ public class RoomGenerator : MonoBehaviour
 							
 					tunnelPosZ = (int)(roomPosZ + roomScaleZ / 2 + tunnelScaleZ / 2 - 0.1f);
 					
-					tunnelPrefab	= Instantiate(tunnelZ, new Vector3(tunnelPosX, tunnelPosY, tunnelPosZ), Quaternion.identity) as GameObject;
+					tunnelInstance	= Instantiate(tunnelZ, new Vector3(tunnelPosX, tunnelPosY, tunnelPosZ), Quaternion.identity) as GameObject;
 					
 					roomScaleY	= Random.Range(4, 17);
 					
@@ -261,7 +261,7 @@ public class RoomGenerator : MonoBehaviour
 			Zmin = roomPosZ - roomScaleZ/2 + 0.5f;
 			Zmax = roomPosZ + roomScaleZ/2 - 0.5f;
 			
-			tunnelPrefab.transform.localScale = new Vector3(tunnelScaleX, tunnelScaleY, tunnelScaleZ);
+			tunnelInstance.transform.localScale = new Vector3(tunnelScaleX, tunnelScaleY, tunnelScaleZ);
 
 			float radius = 0;
 
@@ -278,8 +278,8 @@ public class RoomGenerator : MonoBehaviour
 			// room itself.
 			Collider[] colliders	= Physics.OverlapSphere(new Vector3(roomPosX, roomPosY, roomPosZ), radius);
 			
-			roomPrefab	= Instantiate(room, new Vector3(roomPosX, roomPosY, roomPosZ), Quaternion.identity) as GameObject;
-			roomPrefab.transform.localScale = new Vector3(roomScaleX, roomScaleY, roomScaleZ);
+			roomInstance	= Instantiate(room, new Vector3(roomPosX, roomPosY, roomPosZ), Quaternion.identity) as GameObject;
+			roomInstance.transform.localScale = new Vector3(roomScaleX, roomScaleY, roomScaleZ);
 			
 			foreach(Collider col in colliders)
 			{
@@ -289,8 +289,8 @@ public class RoomGenerator : MonoBehaviour
 				{
 					// The first Room hit discards the attempt, restores the previous room and adds one
 					// to roomCount. So i counts attempts, failed ones included; kept counts placed rooms.
-					Destroy(tunnelPrefab.gameObject);
-					Destroy(roomPrefab.gameObject);
+					Destroy(tunnelInstance.gameObject);
+					Destroy(roomInstance.gameObject);
 					roomPosX = tempRoomPosX;
                     roomPosY = tempRoomPosY;
                     roomPosZ = tempRoomPosZ;
